@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace EllaLin.Platform.Core.BusinessEntities
+{
+    /// <summary>
+    /// Generic Collection.
+    /// </summary>
+    public class GenericCollection<T> : System.Collections.Generic.List<T>
+    {
+    }
+}

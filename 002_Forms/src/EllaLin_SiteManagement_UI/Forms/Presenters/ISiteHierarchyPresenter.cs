@@ -1,0 +1,7 @@
+namespace EllaLin.SiteManagement.UI.Presenters
+{
+    public interface ISiteHierarchyPresenter
+    {
+        void ProcessRequest();
+    }
+}

@@ -1,0 +1,8 @@
+using System.Drawing.Drawing2D;
+
+namespace EllaLin.Platform.Drawing
+{
+    public static class ImageExtension
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace EllaLin.Platform.SharePoint.Constants
+{
+    public static class WebProperties
+    {
+        public const string InheritsCustomMasterUrl = "__InheritsCustomMasterUrl";
+    }
+}

@@ -1,0 +1,8 @@
+namespace EllaLin.Platform.SharePoint.Controls
+{
+    public enum ControlStatus
+    {
+        Ok,
+        Fault
+    }
+}

@@ -1,0 +1,8 @@
+namespace EllaLin.Platform.SharePoint.WebParts
+{
+	public enum WebPartStatus
+	{
+		Ok,
+		Fault,
+	}
+}

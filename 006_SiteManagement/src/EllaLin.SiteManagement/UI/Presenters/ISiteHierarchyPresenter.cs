@@ -1,0 +1,11 @@
+using EllaLin.SiteManagement.UI.Views;
+
+namespace EllaLin.SiteManagement.UI.Presenters
+{
+	public interface ISiteHierarchyPresenter
+	{
+		#region Methods
+		void ProcessRequest();
+		#endregion
+	}
+}
