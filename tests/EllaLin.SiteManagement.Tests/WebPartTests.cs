@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Web.UI;
+using EllaLin.Platform.SharePoint.Controls;
+using EllaLin.Platform.SharePoint.MVP;
+using EllaLin.Platform.SharePoint.WebParts;
+using Xunit;
+
+namespace EllaLin.SiteManagement.Tests
+{
+    /// <summary>
+    /// Job 7, up to the web part's child controls: Mono cannot render a WebPart.
+    /// </summary>
+    public class WebPartTests
+    {
+        private class MissingUserControlWebPart : UserControlWebPart<UserControlBase>
+        {
+            public MissingUserControlWebPart(bool ajaxEnabled)
+            {
+                this.AjaxEnabled = ajaxEnabled;
+                this.UserControlPath = "~/_controltemplates/Missing.ascx";
+                this.Page = new Page();
+                this.EnsureChildControls();
+            }
+
+            public string ErrorMessage
+            {
+                get
+                {
+                    Assert.Equal(WebPartStatus.Fault, this.Status);
+                    return Assert.IsType<ErrorVisualizerControl>(Assert.Single(this.Controls.Cast<Control>())).Text;
+                }
+            }
+        }
+
+        private class FailingPresenter : PresenterBase
+        {
+            public FailingPresenter(ErrorVisualizerControl errorVisualizer)
+                : base(errorVisualizer)
+            {
+                Assert.True(this.HandlePresentationModelException(new InvalidOperationException("The model failed.")));
+            }
+        }
+
+        [Fact]
+        public void AUserControlThatFailsToLoadIsShownAsAFault()
+        {
+            Assert.NotEmpty(new MissingUserControlWebPart(false).ErrorMessage);
+        }
+
+        [Fact]
+        public void AjaxEnabledWithoutAScriptManagerIsShownAsAFault()
+        {
+            Assert.Equal("The ajax enabled is used but the ajax library have not be enabled. Set the EnableAjax property.",
+                new MissingUserControlWebPart(true).ErrorMessage);
+        }
+
+        [Fact]
+        public void PresenterShowsTheModelErrorInItsVisualizer()
+        {
+            ErrorVisualizerControl errorVisualizer = new ErrorVisualizerControl();
+
+            new FailingPresenter(errorVisualizer);
+
+            Assert.Equal("The model failed.", errorVisualizer.Text);
+        }
+    }
+}
