@@ -1,13 +1,29 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
 using EllaLin.Platform.SharePoint.Controls;
 using EllaLin.Platform.SharePoint.MVP;
 using EllaLin.Platform.SharePoint.WebParts;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("EllaLin.SiteManagement.Tests.WebPartTestsLast", "EllaLin.SiteManagement.Tests")]
 
 namespace EllaLin.SiteManagement.Tests
 {
+    /// <summary>
+    /// Runs WebPartTests after the others: once a Page starts System.Web in the test domain, Mono's
+    /// ConfigurationManager reads the web configuration and no longer finds app.config's ListsSoap endpoint.
+    /// </summary>
+    public class WebPartTestsLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(collection => collection.DisplayName.EndsWith("." + nameof(WebPartTests)));
+        }
+    }
+
     /// <summary>
     /// Job 7, up to the web part's child controls: Mono cannot render a WebPart.
     /// </summary>
