@@ -35,6 +35,7 @@ namespace EllaLin.SiteManagement.UI.Presenters
             base.OnViewInitialized();
 
             this.View.RootWebId = this.View.Web.ID; 
+            this.View.WebConfiguration = this.Model.GetWebConfiguration(string.Empty);
         }
 
         public override void OnViewLoaded()

@@ -36,7 +36,7 @@ namespace EllaLin.Platform.SharePoint.Web.UI.Views
 
             if (!cs.IsClientScriptIncludeRegistered(key))
             {
-                string url = Page.ClientScript.GetWebResourceUrl(GetType(), key);
+                string url = Page.ClientScript.GetWebResourceUrl(typeof(ViewPageBase<TPresenter, TView>), key);
 
                 this.Page.ClientScript.RegisterClientScriptInclude(GetType(), key, url);
             }
