@@ -77,6 +77,22 @@ namespace EllaLin.SiteManagement.Tests
         }
 
         [Fact]
+        public void UpdateAndInheritReportAFailure()
+        {
+            WebsService webs = new WebsService(SiteUrl);
+            Guid teamId = webs.GetWebConfigurationByName("team").Id;
+            List<Guid> unknownWebIds = new List<Guid> { Guid.NewGuid() };
+
+            Assert.Throws<FileNotFoundException>(() => new SiteHierarchyModel(SiteUrl).UpdateWebsTheme(unknownWebIds, "Vintage"));
+            Assert.Throws<FileNotFoundException>(() => webs.InheritMasterPageByWebId(unknownWebIds[0]));
+            Assert.Throws<FileNotFoundException>(() => webs.InheritSiteThemeByWebId(unknownWebIds[0]));
+
+            // The content file can't be written: applying the theme fails.
+            Environment.SetEnvironmentVariable("SHAREPOINT_CONTENT", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "content.xml"));
+            Assert.ThrowsAny<IOException>(() => webs.UpdateSiteThemeByWebId(teamId, "Vintage"));
+        }
+
+        [Fact]
         public void InheritReachesEveryDescendantAndNothingElse()
         {
             WebsService webs = new WebsService(SiteUrl);

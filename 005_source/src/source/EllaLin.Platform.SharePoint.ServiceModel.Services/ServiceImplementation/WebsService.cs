@@ -69,9 +69,11 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
 
         public SPWebConfiguration GetWebConfigurationById(Guid rootWebId)
         {
+            SPWeb rootWeb = null;
+
             try
             {
-                SPWeb rootWeb = CurrentSite.AllWebs[rootWebId];
+                rootWeb = CurrentSite.AllWebs[rootWebId];
                 return GetWebConfigurationInternal(rootWeb);
             }
             catch (Exception)
@@ -80,14 +82,20 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
+                if (rootWeb != null)
+                {
+                    rootWeb.Dispose();
+                }
             }
         }
 
         public SPWebConfiguration GetWebConfigurationByName(string rootWebName)
         {
+            SPWeb rootWeb = null;
+
             try
             {
-                SPWeb rootWeb = CurrentSite.AllWebs[rootWebName];
+                rootWeb = CurrentSite.AllWebs[rootWebName];
                 return GetWebConfigurationInternal(rootWeb);
             }
             catch (Exception)
@@ -96,6 +104,10 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
+                if (rootWeb != null)
+                {
+                    rootWeb.Dispose();
+                }
             }
         }
 
@@ -125,6 +137,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -151,6 +164,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -226,6 +240,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -261,6 +276,8 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                         BuildWebTree(webs, ref childWebConfig);
                     }
                 }
+
+                web.Dispose();
             }
         }
 
@@ -306,6 +323,8 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                         GetWebDescendantsRecursive(allWebs, web.ID, ref descendants);
                     }
                 }
+
+                web.Dispose();
             }
 
             return descendants;
@@ -323,6 +342,8 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                         GetWebDescendantsRecursive(webs, web.ID, ref descendants);
                     }
                 }
+
+                web.Dispose();
             }
         }
 
@@ -411,6 +432,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

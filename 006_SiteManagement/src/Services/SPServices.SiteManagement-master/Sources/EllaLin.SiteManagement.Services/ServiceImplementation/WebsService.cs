@@ -60,9 +60,11 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
 
         public SPWebConfiguration GetWebConfigurationById(Guid rootWebId)
         {
+            SPWeb rootWeb = null;
+
             try
             {
-                SPWeb rootWeb = CurrentSite.AllWebs[rootWebId];
+                rootWeb = CurrentSite.AllWebs[rootWebId];
 
                 return GetWebConfigurationInternal(rootWeb);
             }
@@ -72,15 +74,20 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             { 
-                // There is nothing we have to dispose...
+                if (rootWeb != null)
+                {
+                    rootWeb.Dispose();
+                }
             }
         }
 
         public SPWebConfiguration GetWebConfigurationByName(string rootWebName)
         {
+            SPWeb rootWeb = null;
+
             try
             {
-                SPWeb rootWeb = CurrentSite.AllWebs[rootWebName];
+                rootWeb = CurrentSite.AllWebs[rootWebName];
 
                 return GetWebConfigurationInternal(rootWeb);
             }
@@ -90,7 +97,10 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
-                // There is nothing we have to dispose...
+                if (rootWeb != null)
+                {
+                    rootWeb.Dispose();
+                }
             }
         }
 
@@ -119,6 +129,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -148,6 +159,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch (Exception)
             {
+                throw;
             }
             finally 
             {
@@ -227,6 +239,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -257,6 +270,8 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                         BuildWebTree(webs, ref childWebConfiguration);
                     }
                 }
+
+                web.Dispose();
             }
         }
 
@@ -294,6 +309,8 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                     GetWebDescendantsRecursive(webs, web.ID, ref descendants);
                 }   
                 }
+
+                web.Dispose();
             }
 
             return descendants;
@@ -311,6 +328,8 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                             GetWebDescendantsRecursive(webs, web.ID, ref descendants);
                         }  
                 }
+
+                web.Dispose();
             }
         }
 
@@ -392,6 +411,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
