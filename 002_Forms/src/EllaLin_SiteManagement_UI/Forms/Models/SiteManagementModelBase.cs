@@ -5,7 +5,7 @@ using EllaLin.SiteManagement.ServiceModel.Client;
 
 namespace EllaLin.SiteManagement.UI.Models
 {
-    public class SiteManagementModelBase
+    public class SiteManagementModelBase : IDisposable
     {
         #region Private fields
 
@@ -33,6 +33,19 @@ namespace EllaLin.SiteManagement.UI.Models
             get 
             {
                 return servicesField ?? (servicesField = new SiteManagementServices(this.siteUrl));
+            }
+        }
+
+        #endregion
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            if (this.servicesField != null)
+            {
+                this.servicesField.Dispose();
+                this.servicesField = null;
             }
         }
 

@@ -29,6 +29,8 @@ namespace EllaLin.SiteManagement.UI.Views
 
         private SPWebConfiguration webConfiguration;
 
+        private SiteHierarchyModel model;
+
         #endregion
 
         #region Overrides
@@ -37,7 +39,8 @@ namespace EllaLin.SiteManagement.UI.Views
         {
             base.OnInit(e);
 
-            this.Presenter = new SiteHierarchyPresenter(this, new SiteHierarchyModel(this.Web.Url));
+            this.model = new SiteHierarchyModel(this.Web.Url);
+            this.Presenter = new SiteHierarchyPresenter(this, this.model);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -50,6 +53,16 @@ namespace EllaLin.SiteManagement.UI.Views
             }
 
             this.Presenter.OnViewLoaded();
+        }
+
+        protected override void OnUnload(EventArgs e)
+        {
+            if (this.model != null)
+            {
+                this.model.Dispose();
+            }
+
+            base.OnUnload(e);
         }
 
         #endregion

@@ -5,7 +5,7 @@ using EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementation;
 
 namespace EllaLin.SiteManagement.ServiceModel.Client
 {
-    public class SiteManagementServices
+    public class SiteManagementServices : IDisposable
     {
         string siteUrl = null;
         IWebsService websServiceField = null;
@@ -35,6 +35,16 @@ namespace EllaLin.SiteManagement.ServiceModel.Client
                 }
 
                 return websServiceField;
+            }
+        }
+
+        public void Dispose()
+        {
+            IDisposable webs = websServiceField as IDisposable;
+            if (webs != null)
+            {
+                webs.Dispose();
+                websServiceField = null;
             }
         }
 

@@ -6,7 +6,7 @@ namespace EllaLin.SiteManagement.ServiceModel.Client
     using EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementation;
     using EllaLin.Platform.SharePoint.BusinessEntities;
 
-    public class SiteManagementServices
+    public class SiteManagementServices : IDisposable
     {
         private string siteUrl = null;
         private IWebsService websServiceField = null;
@@ -36,6 +36,23 @@ namespace EllaLin.SiteManagement.ServiceModel.Client
                     websServiceField = new WebsService(siteUrl);
                 }
                 return websServiceField;
+            }
+        }
+
+        #endregion
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Disposes the webs service and the site that it holds.
+        /// </summary>
+        public void Dispose()
+        {
+            IDisposable webs = this.websServiceField as IDisposable;
+            if (webs != null)
+            {
+                webs.Dispose();
+                this.websServiceField = null;
             }
         }
 

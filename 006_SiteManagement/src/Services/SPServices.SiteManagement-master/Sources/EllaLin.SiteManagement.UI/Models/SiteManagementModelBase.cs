@@ -5,7 +5,7 @@ using EllaLin.SiteManagement.ServiceModel.Client;
 
 namespace EllaLin.SiteManagement.UI.Models
 {
-    public class SiteManagementModelBase
+    public class SiteManagementModelBase : IDisposable
     {
         SiteManagementServices servicesField = null;
         string siteUrl = null;
@@ -34,6 +34,15 @@ namespace EllaLin.SiteManagement.UI.Models
                 }
 
                 return servicesField;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (servicesField != null)
+            {
+                servicesField.Dispose();
+                servicesField = null;
             }
         }
 
