@@ -38,6 +38,9 @@ namespace EllaLin.SiteManagement.ServiceModel.Client
             }
         }
 
+        /// <summary>
+        /// Disposes the webs service and the site that it holds.
+        /// </summary>
         public void Dispose()
         {
             IDisposable webs = websServiceField as IDisposable;

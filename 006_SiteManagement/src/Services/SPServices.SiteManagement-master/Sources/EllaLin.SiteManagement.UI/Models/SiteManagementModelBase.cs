@@ -37,6 +37,9 @@ namespace EllaLin.SiteManagement.UI.Models
             }
         }
 
+        /// <summary>
+        /// Disposes the services and the site that they hold.
+        /// </summary>
         public void Dispose()
         {
             if (servicesField != null)
