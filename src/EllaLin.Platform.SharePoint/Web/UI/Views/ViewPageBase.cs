@@ -1,6 +1,7 @@
 using System;
 using System.Web.UI;
 using Microsoft.SharePoint.WebControls;
+using EllaLin.Platform.SharePoint.Scripts;
 using EllaLin.Platform.SharePoint.Web.UI.Presenters;
 
 namespace EllaLin.Platform.SharePoint.Web.UI.Views
@@ -32,13 +33,13 @@ namespace EllaLin.Platform.SharePoint.Web.UI.Views
         void RegisterJQueryLibrary()
         {
             ClientScriptManager cs = Page.ClientScript;
-            string key = "EllaLin.Platform.SharePoint.Scripts.jquery-1.4.2.js";
+            string key = ScriptConstants.JQueryResourceName;
 
             if (!cs.IsClientScriptIncludeRegistered(key))
             {
-                string url = Page.ClientScript.GetWebResourceUrl(typeof(ViewPageBase<TPresenter, TView>), key);
+                string url = cs.GetWebResourceUrl(typeof(ViewPageBase<TPresenter, TView>), key);
 
-                this.Page.ClientScript.RegisterClientScriptInclude(GetType(), key, url);
+                cs.RegisterClientScriptInclude(GetType(), key, url);
             }
         }
     }
