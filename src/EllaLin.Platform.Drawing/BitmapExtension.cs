@@ -20,13 +20,9 @@ namespace EllaLin.Platform.Drawing
                 throw new ArgumentOutOfRangeException("height");
             }
 
-            ResizeBilinear resizer;
-            Bitmap newImage;
+            ResizeBilinear resizer = new ResizeBilinear(width, height);
 
-            resizer = new ResizeBilinear(width, height);
-            newImage = resizer.Apply(bitmap);
-
-            return newImage;
+            return resizer.Apply(bitmap);
         }
 
         public static Bitmap ResizeProportional(this Bitmap bitmap, int maxWidth, int maxHeight)
@@ -41,16 +37,13 @@ namespace EllaLin.Platform.Drawing
                 throw new ArgumentOutOfRangeException("height");
             }
 
-            int width;
-            int height;
-
-            width = maxWidth;
+            int width = maxWidth;
             if (bitmap.Width <= maxWidth)
             {
                 width = bitmap.Width;
             }
 
-            height = (bitmap.Height * width) / bitmap.Width;
+            int height = (bitmap.Height * width) / bitmap.Width;
             if (height > maxHeight)
             {
                 width = (bitmap.Width * maxHeight) / bitmap.Height;

@@ -16,7 +16,7 @@ namespace EllaLin.SiteManagement.ServiceModel.Client
             this.siteUrl = "http://localhost";
         }
 
-        public SiteManagementServices(System.String siteUrl)
+        public SiteManagementServices(string siteUrl)
         {
             if (string.IsNullOrEmpty(siteUrl))
             {
@@ -95,7 +95,7 @@ namespace EllaLin.SiteManagement.ServiceModel.Client
         /// </summary>
         /// <param name="webId">The web id.</param>
         /// <param name="theme">The theme.</param>
-        public void UpdateWebTheme(Guid webId, System.String theme)
+        public void UpdateWebTheme(Guid webId, string theme)
         {
             this.Webs.UpdateSiteThemeByWebId(webId, theme);
         }

@@ -36,21 +36,19 @@ namespace EllaLin.Platform.Core.BusinessEntities
 
         public override string ToString()
         {
-            string Type = this.GetType().ToString();
-            PropertyInfo[] Properties = this.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            int length = Properties.Length;
-            List<string> values = new List<string>(length);
+            string typeName = this.GetType().ToString();
+            PropertyInfo[] properties = this.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            List<string> values = new List<string>(properties.Length);
 
-            foreach (PropertyInfo Property in Properties)
+            foreach (PropertyInfo property in properties)
             {
-                string name = Property.Name;
-                object value = Property.GetValue(this, null);
+                string name = property.Name;
+                object value = property.GetValue(this, null);
                 value = value != null ? value : "Null";
-                values.Add(string.Format("{0} : {1} ", new object[] { name, value }));
+                values.Add(string.Format("{0} : {1} ", name, value));
             }
             string propertiesAsString = string.Join(" , ", values.ToArray());
-            string formattedString = string.Format("[ {0} {{ {1} }} ]", new object[] { Type, propertiesAsString });
-            return formattedString;
+            return string.Format("[ {0} {{ {1} }} ]", typeName, propertiesAsString);
         }
 
     }

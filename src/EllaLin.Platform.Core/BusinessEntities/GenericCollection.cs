@@ -5,7 +5,7 @@ namespace EllaLin.Platform.Core.BusinessEntities
     /// <summary>
     /// Generic Collection.
     /// </summary>
-    public class GenericCollection<T> : System.Collections.Generic.List<T>
+    public class GenericCollection<T> : List<T>
     {
     }
 }

@@ -63,14 +63,12 @@ namespace EllaLin.SiteManagement.UI.Presenters
             { 
                 SPWebConfiguration webConfig = this.Model.GetWebConfiguration(string.Empty);
 
-                bool inheritTheme = this.View.InheritTheme;
-                if(inheritTheme)
+                if (this.View.InheritTheme)
                 {
                     this.Model.UpdateWebsTheme(selectedWebIds, webConfig.Theme);
                 }
 
-                bool inheritMasterPage = this.View.InheritMasterPage;
-                if (inheritMasterPage)
+                if (this.View.InheritMasterPage)
                 {
                     this.Model.UpdateWebsMasterPage(selectedWebIds,
                         new SPMasterPage { CustomMasterUrl = webConfig.CustomMasterUrl,
@@ -78,8 +76,7 @@ namespace EllaLin.SiteManagement.UI.Presenters
                                          });
                 }
 
-                bool inheritLogo = this.View.InheritLogo;
-                if (inheritLogo)
+                if (this.View.InheritLogo)
                 {
                     this.Model.UpdateWebsLogo(selectedWebIds, 
                         new SPWebLogo { Description = webConfig.LogoDescription, 
