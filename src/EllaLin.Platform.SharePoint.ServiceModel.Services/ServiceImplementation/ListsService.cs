@@ -53,14 +53,14 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
         private const string SharepointNamespace = "http://schemas.microsoft.com/sharepoint/soap/";
 
         /// <summary>
-        /// Nome dell'attributo che specifica l'id di una ListView.
+        /// Nome dell'elemento che specifica una ListView.
         /// </summary>
-        private const string ViewAttributeTag = "View";
+        private const string ViewElementTag = "View";
 
         /// <summary>
-        /// Nome dell'attributo che specifica i campi di una vista lista.
+        /// Nome dell'elemento che specifica i campi di una vista lista.
         /// </summary>
-        private const string ViewFieldsAttributeTag = "ViewFields";
+        private const string ViewFieldsElementTag = "ViewFields";
 
         /// <summary>
         /// ListsProxy.
@@ -218,9 +218,9 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
 
                 }
 
-                XElement viewElements = resultFieldsXml.Element(XName.Get(ViewAttributeTag, SharepointNamespace));
-                XElement viewFieldsElements = viewElements.Element(XName.Get(ViewFieldsAttributeTag, SharepointNamespace));
-                IEnumerable<XElement> viewFieldElements = viewFieldsElements.Descendants(XName.Get(FieldRefElementTag, SharepointNamespace));
+                XElement viewElement = resultFieldsXml.Element(XName.Get(ViewElementTag, SharepointNamespace));
+                XElement viewFieldsElement = viewElement.Element(XName.Get(ViewFieldsElementTag, SharepointNamespace));
+                IEnumerable<XElement> viewFieldElements = viewFieldsElement.Descendants(XName.Get(FieldRefElementTag, SharepointNamespace));
 
                 // setto l'ordine di visualizzazione delle colonne della vista
                 int count = 1;

@@ -358,20 +358,20 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
                 throw new ArgumentNullException("rootWeb");
             }
 
-            SPWebConfiguration webConfigurations = null;
+            SPWebConfiguration rootWebConfig = null;
 
             try
             {
                 // setto le passate prime proprietà delaroot web
-                webConfigurations = FillWebConfiguration(rootWeb);
+                rootWebConfig = FillWebConfiguration(rootWeb);
 
                 // recupero tutte le webs
                 SPWebCollection webs = CurrentSite.AllWebs;
 
                 // costruisco il tree
-                BuildWebTree(webs, ref webConfigurations);
+                BuildWebTree(webs, ref rootWebConfig);
 
-                return webConfigurations;
+                return rootWebConfig;
             }
             catch (Exception)
             {
