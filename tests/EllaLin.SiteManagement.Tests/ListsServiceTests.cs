@@ -7,7 +7,7 @@ using Xunit;
 namespace EllaLin.SiteManagement.Tests
 {
     /// <summary>
-    /// Job 5 through ListsSoapClient and the front end's Lists.asmx (the sample's Contacts list).
+    /// ListsService through ListsSoapClient and the front end's Lists.asmx (the sample's Contacts list).
     /// </summary>
     [Collection("FrontEnd")]
     public class ListsServiceTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace EllaLin.SiteManagement.Tests
 {
     /// <summary>
-    /// Job 1 over HTTP: the Site Hierarchy page on the front end, on the sample webs.
+    /// The Site Hierarchy page over HTTP, on the front end's sample webs.
     /// </summary>
     [Collection("FrontEnd")]
     public class SiteHierarchyPageTests

@@ -25,7 +25,7 @@ namespace EllaLin.SiteManagement.Tests
     }
 
     /// <summary>
-    /// Job 7, up to the web part's child controls: Mono cannot render a WebPart.
+    /// The web part and presenter base classes, up to the web part's child controls: Mono cannot render a WebPart.
     /// </summary>
     public class WebPartTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 namespace EllaLin.SiteManagement.Tests
 {
     /// <summary>
-    /// Jobs 2, 3 and 4 on a copy of the stand-in front end's sample content (root, news, news/archive, team).
+    /// WebsService, SiteManagementServices and the model on a copy of the stand-in front end's sample content (root, news, news/archive, team).
     /// </summary>
     public class WebsServiceTests
     {
