@@ -228,14 +228,14 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
 
         public void UpdateSiteThemeByWebId(Guid webId, string newTheme)
         {
-            SPWeb rootWeb = null;
+            SPWeb web = null;
 
             try
             {
                 // Try open target, would be the Web that is the source of infromation...
-                rootWeb = CurrentSite.AllWebs[webId];
+                web = CurrentSite.AllWebs[webId];
 
-                UpdateSiteThemeInternal(rootWeb, newTheme);
+                UpdateSiteThemeInternal(web, newTheme);
             }
             catch
             {
@@ -243,9 +243,9 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
-                if (rootWeb != null)
+                if (web != null)
                 {
-                    rootWeb.Dispose();
+                    web.Dispose();
                 }
             }
         }
