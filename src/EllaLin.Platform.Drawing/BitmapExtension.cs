@@ -43,10 +43,10 @@ namespace EllaLin.Platform.Drawing
                 width = bitmap.Width;
             }
 
-            int height = (bitmap.Height * width) / bitmap.Width;
+            int height = Math.Max(1, (bitmap.Height * width) / bitmap.Width);
             if (height > maxHeight)
             {
-                width = (bitmap.Width * maxHeight) / bitmap.Height;
+                width = Math.Max(1, (bitmap.Width * maxHeight) / bitmap.Height);
                 height = maxHeight;
             }
 
