@@ -57,9 +57,9 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
 
         public void Dispose()
         {
-            if (CurrentSite != null)
+            if (siteField != null)
             {
-                CurrentSite.Dispose();
+                siteField.Dispose();
             }
         }
 
