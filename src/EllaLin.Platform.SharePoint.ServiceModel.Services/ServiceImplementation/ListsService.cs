@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using System.Xml;
 using System.Xml.Linq;
 using EllaLin.Platform.Core.Xml;
@@ -84,6 +85,25 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
         }
 
         /// <summary>
+        /// Chiude il ListsProxy, o lo interrompe se il canale è in errore, così che l'uso successivo ne apra uno nuovo.
+        /// </summary>
+        private void CloseListsProxy()
+        {
+            if (listsProxyField != null)
+            {
+                if (listsProxyField.State == CommunicationState.Faulted)
+                {
+                    listsProxyField.Abort();
+                }
+                else
+                {
+                    listsProxyField.Close();
+                }
+                listsProxyField = null;
+            }
+        }
+
+        /// <summary>
         /// Ritorna una collection dei campi associati alla lista passata come parametro.
         /// </summary>
         /// <returns></returns>
@@ -123,6 +143,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
+                CloseListsProxy();
             }
 
             return resultFields;
@@ -175,6 +196,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
+                CloseListsProxy();
             }
 
             return resultFields;
@@ -253,6 +275,7 @@ namespace EllaLin.Platform.SharePoint.ServiceModel.Services.ServiceImplementatio
             }
             finally
             {
+                CloseListsProxy();
             }
 
             return listView;
