@@ -29,6 +29,8 @@ namespace EllaLin.SiteManagement.Tests
         [InlineData(200, 100, 50, 25)]
         [InlineData(100, 200, 25, 50)]
         [InlineData(20, 10, 20, 10)]
+        [InlineData(200, 1, 50, 1)]
+        [InlineData(1, 200, 1, 50)]
         public void ResizeProportionalFitsTheBoxAndNeverEnlarges(int width, int height, int expectedWidth, int expectedHeight)
         {
             using (Bitmap bitmap = new Bitmap(width, height))

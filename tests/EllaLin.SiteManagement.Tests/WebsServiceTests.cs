@@ -90,6 +90,9 @@ namespace EllaLin.SiteManagement.Tests
             // The content file can't be written: applying the theme fails.
             Environment.SetEnvironmentVariable("SHAREPOINT_CONTENT", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "content.xml"));
             Assert.ThrowsAny<IOException>(() => webs.UpdateSiteThemeByWebId(teamId, "Vintage"));
+
+            // A service that never opened the site has nothing to dispose.
+            new WebsService(SiteUrl).Dispose();
         }
 
         [Fact]
